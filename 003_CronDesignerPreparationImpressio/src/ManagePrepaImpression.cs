@@ -1,18 +1,13 @@
 using Filters;
 using LoadResources;
 using Parametre;
-using RepClient;
 using RepCommon;
-using RepGestionBase;
-using RepGestionSQL;
-using RepMetier;
 using System;
 using System.Collections.Generic;
 using TemplateObjet;
 using TemplateObjet.API;
 using TemplateObjet.ParamsControl;
 using TemplateObjet.Tables;
-using TemplateRecord.SQL;
 using TemplateRecord.SQL.Bean;
 
 namespace CronDesigner.PreparationImpression

@@ -1,0 +1,7 @@
+// Stand-in for the maker's TemplateObjet.Tables namespace (table descriptions handed to treatments).
+namespace TemplateObjet.Tables
+{
+    public class InfoTables
+    {
+    }
+}
