@@ -1,19 +1,8 @@
 #region Using Directives
 using System;
-using Ixlador.Securities;
 using System.Windows.Forms;
-using Common;
-using ATService;
-using Sql=ATService.Sql;
-using Database=ATService.Database;
-using Table=ATService.Table;
-using Column=ATService.Column;
-using Rowset=ATService.Rowset;
-using Calc=ATService.Calc;
 using VegaControl;
 using TemplateRecord;
-using Common.Mailing;
-using VReport;
 using piu_Clients;
 #endregion
 
