@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using RepCommon;
 using Listes;
-using ClassGestionReplication;
 using Filters;
 
 namespace Browse

@@ -9,17 +9,11 @@ using Listes.DragDroppers;
 using RepCommon;
 using Parametre;
 using Browse.UserParametres;
-using VReport;
 using TemplateObjet;
-using RepClient;
-using RepGestionBase;
 using AvForm;
 using LienSGBDM;
 using LoadResources;
-using Filters.Common;
 using Filters;
-using Filters.Synonymes;
-using RepGestionSQL;
 
 namespace Browse
 {
