@@ -1,6 +1,8 @@
 using System;
 using System.Reflection;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>

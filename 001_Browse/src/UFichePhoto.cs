@@ -201,8 +201,25 @@ namespace Browse
 
     public event EventHandler EvOpenMenu;
 
+    /// <summary>
+    /// Applies a saved layout to Columns (width, sort, display order of each column it holds) and,
+    /// when Auto, reloads the sheet; a layout not defined yet (null) changes nothing.
+    /// </summary>
     internal void RestoreEtTri(PosCol[] PosCol, bool Auto)
     {
+      if (PosCol == null)
+        return;
+      foreach (BColumnHeader col in Columns)
+      {
+        if ((col.Index >= 0) && (col.Index < PosCol.Length))
+        {
+          col.Width = PosCol[col.Index].Width;
+          col.StateImageIndex = PosCol[col.Index].StateImageIndex;
+          col.DisplayIndex = PosCol[col.Index].Order;
+        }
+      }
+      if (Auto)
+        Affecte();
     }
 
     #endregion
