@@ -7,8 +7,8 @@ namespace AvForm
 {
     public class VForm : Form
     {
-        private Panel _Toolbox = new Panel { Dock = DockStyle.Right, Width = 270, Visible = false };
-        private Label _Titre = new Label { Dock = DockStyle.Top, Height = 28 };
+        private Panel _Toolbox = new Panel { Dock = DockStyle.Right, Width = 270, Visible = false, BackColor = VegaControl.Block.MetroColor.FondFoncer() };
+        private Label _Titre = new Label { Dock = DockStyle.Top, Height = 28, ForeColor = System.Drawing.Color.White };
         private Control _Ouvert = null;
 
         public VForm()

@@ -338,7 +338,7 @@ namespace Listes
             {
                 string texte = Ligne == null ? c.Text + (c.StateImageIndex == 0 ? " ↓" : c.StateImageIndex == 1 ? " ↑" : "") : Texte(Ligne, c);
                 bool gras = (Ligne == null) || (Ligne == donneeTotal) || (Ligne.data[c.Index].Apparence == BListViewItem.Apparences.bold);
-                TextRenderer.DrawText(g, texte, gras ? Gras : Font, new Rectangle(x, y, c.Width, Tailleligne), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                TextRenderer.DrawText(g, texte, gras ? Gras : Font, new Rectangle(x, y, c.Width, Tailleligne), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 x += c.Width;
             }
         }
