@@ -70,6 +70,8 @@ namespace VegaControl
 
     public class VTooltip : ToolTip
     {
+        public VTooltip() { }
+        public VTooltip(System.ComponentModel.IContainer container) : base(container) { }
     }
 
     public class VMenuItem : ToolStripMenuItem

@@ -103,7 +103,9 @@ namespace Tests
             liste.AddLigne(b, true);
             Assert.Equal(1, liste.Selected);
             Assert.Same(b, liste.SelectReference);
-            liste.AddLigne(c, false, 0);
+            liste.AddLigne(c, true, 0);
+            Assert.Equal(0, liste.Selected);
+            Assert.Same(c, liste.SelectReference);
             liste.AddLigne(null, true);
             liste.AddLigne(new Vente { Nom = "cachée", Qte = 50 }, false);
 

@@ -146,9 +146,8 @@ namespace Browse
 
                     if (Select)
                     {
-                        // Uses the last row index, which matches the new row only when it was
-                        // appended (Index below 0).
-                        Selected = Items.Count - 1;
+                        // Selects the new row: at Index when inserted, else the last row.
+                        Selected = (Index >= 0) ? Index : Items.Count - 1;
                         SelectReference = ClassWrite;
                     }
                     // Any flag value other than "0" left by the callback turns every cell of the

@@ -39,7 +39,7 @@ namespace Browse
     {
       this.components = new System.ComponentModel.Container();
       this.vNomDuTri = new VegaControl.VTextBox();
-      this.vTooltip1 = new VegaControl.VTooltip();
+      this.vTooltip1 = new VegaControl.VTooltip(this.components);
       this.vBoutonSav = new Listes.BLabel();
       this.bListView = new Listes.BrowseTri();
       this.bTri = new Listes.BColumnHeader();

@@ -260,7 +260,8 @@ namespace Browse
             this.vTri2 = new Listes.BoutonTri();
             this.vTri1 = new Listes.BoutonTri();
             this.titleLabel = new Listes.BLabel();
-            this.vTooltip1 = new VegaControl.VTooltip();
+            this.components = new System.ComponentModel.Container();
+            this.vTooltip1 = new VegaControl.VTooltip(this.components);
             this.SuspendLayout();
             // 
             // vParamtri
