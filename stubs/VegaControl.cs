@@ -70,7 +70,6 @@ namespace VegaControl
 
     public class VTooltip : ToolTip
     {
-        public VTooltip() { }
         public VTooltip(System.ComponentModel.IContainer container) : base(container) { }
     }
 
