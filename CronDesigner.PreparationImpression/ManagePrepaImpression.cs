@@ -20,7 +20,6 @@ namespace CronDesigner.PreparationImpression
 		/// </summary>
 		public static string PTypeImpression(IParamsValues UserParams, IDonneeTransform IDonneeTransform, params object[] Reader)
 		{
-			string result;
 			try
 			{
 				TypeImpression typeImpression;
@@ -36,20 +35,15 @@ namespace CronDesigner.PreparationImpression
 				}
 				// Only the text before the first '=' is kept, trimmed. Unlike the status label,
 				// this one also goes through FormatString.Style.
-				result = FormatString.Style(EnumDescription.ReturnDescription(typeImpression).Split(new char[]
-				{
-					'='
-				})[0].Trim());
+				return FormatString.Style(EnumDescription.ReturnDescription(typeImpression).Split('=')[0].Trim());
 			}
 			catch
 			{
-				result = "";
+				return "";
 			}
-			return result;
 		}
 		public static string PStatutImpression(IParamsValues UserParams, IDonneeTransform IDonneeTransform, params object[] Reader)
 		{
-			string result;
 			try
 			{
 				StatutImpression statutImpression;
@@ -61,44 +55,32 @@ namespace CronDesigner.PreparationImpression
 				{
 					statutImpression = (StatutImpression)Convert.ToInt32(Reader[0]);
 				}
-				result = EnumDescription.ReturnDescription(statutImpression).Split(new char[]
-				{
-					'='
-				})[0].Trim();
+				return EnumDescription.ReturnDescription(statutImpression).Split('=')[0].Trim();
 			}
 			catch
 			{
-				result = "";
+				return "";
 			}
-			return result;
 		}
 		public static void Log(ProgressTraitment LogTraitment, TypeAction action, IEnumerable<ParamsImpression> prepas, InfoTables InfoTables)
 		{
 			// Every entry below is written inside this log scope, which is disposed even if
 			// enumerating prepas throws.
-			using (LogTraitment.UseLog("Impression", new bool?(true), true, false, false, null, new object[0]))
+			using (LogTraitment.UseLog("Impression", true, true, false, false, null))
 			{
-				LogTraitment.Logs.Info(EnumDescription.ReturnDescription(action).Split(new char[]
+				LogTraitment.Logs.Info(EnumDescription.ReturnDescription(action).Split('=')[0].Trim());
+				foreach (ParamsImpression prepa in prepas)
 				{
-					'='
-				})[0].Trim(), new object[0]);
-				foreach (ParamsImpression current in prepas)
-				{
-					// Placeholders are out of order: {5} is the page count, the last array item,
+					// Placeholders are out of order: {5} is the page count, the last argument,
 					// while {3} and {4} are date and profile.
-					string text = LoadPack.StringFormat("{0} de la préparation n°{1} - {2} ({5} page(s)), le {3}, par le profil {4}.", new object[]
-					{
-						EnumDescription.ReturnDescription(action).Split(new char[]
-						{
-							'='
-						})[0].Trim(),
-						ProcedureFormatage.PCode(Parametre.CurrentUser.Params, null, new object[] { current.NoPrepa }),
-						current.libelle,
+					string text = LoadPack.StringFormat("{0} de la préparation n°{1} - {2} ({5} page(s)), le {3}, par le profil {4}.",
+						EnumDescription.ReturnDescription(action).Split('=')[0].Trim(),
+						ProcedureFormatage.PCode(Parametre.CurrentUser.Params, null, prepa.NoPrepa),
+						prepa.libelle,
 						DateTime.Now.ToShortDateString(),
 						FormatString.Style(Parametre.CurrentUser.Params.Username),
-						current.nbpages.ToString()
-					});
-					LogTraitment.Logs.Info(text, new object[0]);
+						prepa.nbpages.ToString());
+					LogTraitment.Logs.Info(text);
 				}
 			}
 		}
