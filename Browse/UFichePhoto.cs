@@ -77,7 +77,6 @@ namespace Browse
       // Selection commands are swallowed so the browser never leaves the photo sheet.
       if ((l.Length > 1) && (l[0].LastIndexOf("/onSelected") >= 0))
       {
-        var l2 = HttpUtility.UrlDecode(e.Url.AbsoluteUri).Split(new char[] { '?' }, 2);
         e.Cancel = true;
         return;
       }
@@ -87,13 +86,13 @@ namespace Browse
       {
         var l2 = HttpUtility.UrlDecode(e.Url.AbsoluteUri).Split(new char[] { '?' }, 2);
 
-        var nn = Convert.ToInt32(l2[1]);
+        var IndiceVue = Convert.ToInt32(l2[1]);
 
         // Reloading only on a real change avoids a needless page request when the page resends the
         // current view.
-        if (_IndiceVue != nn)
+        if (_IndiceVue != IndiceVue)
         {
-          _IndiceVue = nn;
+          _IndiceVue = IndiceVue;
           Affecte();
         }
         e.Cancel = true;
@@ -142,10 +141,9 @@ namespace Browse
     private void Affecte()
     {
       // envoi auto d'info au webbrowser .
-      string t = "/fichephoto";
 
       this.vWebBrowser1.Url = new Uri("http://" + SGBDM.Replicateur.Host + ":" + SGBDM.Replicateur.Port +
-        t + string.Format("?w={0}&h={1}&indicevue={2}", vWebBrowser1.Width, vWebBrowser1.Height, _IndiceVue),
+        "/fichephoto" + string.Format("?w={0}&h={1}&indicevue={2}", vWebBrowser1.Width, vWebBrowser1.Height, _IndiceVue),
         UriKind.Absolute);
     }
 
@@ -156,10 +154,10 @@ namespace Browse
     /// </summary>
     internal void Appeltri()
     {
-      var changeParams = FindForm() as VForm;
-      if (changeParams != null)
+      var HostForm = FindForm() as VForm;
+      if (HostForm != null)
       {
-        changeParams.OpenIntegratedToolbox(LoadPack.Translate("Tri"),
+        HostForm.OpenIntegratedToolbox(LoadPack.Translate("Tri"),
           delegate (Control oldControl)
           {
             return this.CreateUserParametre();
@@ -232,9 +230,9 @@ namespace Browse
       // on crée un liste avec la position actuel des colonnes 
 
       List<BrowseTri.myReverserClass.ColonneTri> sortedList = new List<BrowseTri.myReverserClass.ColonneTri>();
-      foreach (BColumnHeader z in Columns)
+      foreach (BColumnHeader Colonne in Columns)
       {
-        BrowseTri.myReverserClass.ColonneTri col = new BrowseTri.myReverserClass.ColonneTri(z);
+        BrowseTri.myReverserClass.ColonneTri col = new BrowseTri.myReverserClass.ColonneTri(Colonne);
         sortedList.Add(col);
       }
 
@@ -254,14 +252,14 @@ namespace Browse
     #region Procédures/functions
     protected UserParametreWeb CreateUserParametre()
     {
-      UserParametreBrowseWeb un = new UserParametreBrowseWeb(this);
-      un.ComposantVisible = true;
-      un.ComposantEnabled = true;
-      un.SelectedFilter += delegate (object sender, EventArgs e)
+      UserParametreBrowseWeb UserParametre = new UserParametreBrowseWeb(this);
+      UserParametre.ComposantVisible = true;
+      UserParametre.ComposantEnabled = true;
+      UserParametre.SelectedFilter += delegate (object sender, EventArgs e)
       {
 
       };
-      return un;
+      return UserParametre;
     }
 
     #endregion

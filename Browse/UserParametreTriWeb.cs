@@ -213,15 +213,15 @@ namespace Browse
       try
       {
         vBoutonSav.Font = new System.Drawing.Font(CurrentUser.Params.Theme.ParamsFontFenetre.FontFamily,
-                      CurrentUser.Params.Theme.ParamsFontFenetre.Size * 1.25f, FontStyle.Regular);
+                      CurrentUser.Params.Theme.ParamsFontFenetre.Size * UserParametreWeb.ATaille, FontStyle.Regular);
 
         // Title is 1.25 times larger than the other fonts, which are themselves 1.25 times the
         // window font.
         titleLabel.Font = new System.Drawing.Font(CurrentUser.Params.Theme.ParamsFontFenetre.FontFamily,
-                      CurrentUser.Params.Theme.ParamsFontFenetre.Size * 1.25f * 1.25f, FontStyle.Bold);
+                      CurrentUser.Params.Theme.ParamsFontFenetre.Size * UserParametreWeb.ATaille * UserParametreWeb.ATaille, FontStyle.Bold);
 
         vNomDuTri.Font = new System.Drawing.Font(CurrentUser.Params.Theme.ParamsFontFenetre.FontFamily,
-                     CurrentUser.Params.Theme.ParamsFontFenetre.Size * 1.25f, FontStyle.Regular);
+                     CurrentUser.Params.Theme.ParamsFontFenetre.Size * UserParametreWeb.ATaille, FontStyle.Regular);
          
 
         bListView.BackColorExt(VegaControl.Block.MetroColor.FondFoncer());

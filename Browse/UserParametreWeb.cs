@@ -142,9 +142,9 @@ namespace Browse
         {
             // The buttons pass 1 to 3, hence the shift to the zero-based layout array.
             this._UFichePhoto.RestoreEtTri(this._UFichePhoto._SauvPosColT[Index - 1], true);
-            AvForm.VForm f = this._UFichePhoto.FindForm() as VForm;
-            if (f != null)
-                f.CloseIntegratedToolbox(null);
+            AvForm.VForm HostForm = this._UFichePhoto.FindForm() as VForm;
+            if (HostForm != null)
+                HostForm.CloseIntegratedToolbox(null);
         }
 
         private void vTri1_EvClickLabel(object sender, EventArgs e)
